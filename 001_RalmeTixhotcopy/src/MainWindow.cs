@@ -1109,6 +1109,7 @@ namespace RalmeTix.hotcopy
 
             objInnerWC.Write("cboFromAddress.Text", this.cboFromAddress.Text);
             objInnerWC.Write("cboToAddress.Text", this.cboToAddress.Text);
+            objInnerWC.Write("chkCopyConditionReflection.Checked", this.chkCopyConditionReflection.Checked.ToString());
 
             if(!OptionValue._gApplicationEndSearchConditionUnsaveOn){
                 objInnerWC.Write("chkNameSelectOn.Checked", this.chkNameSelectOn.Checked.ToString());
