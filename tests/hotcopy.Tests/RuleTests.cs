@@ -14,8 +14,6 @@ namespace hotcopy.Tests
     [Collection("started")]
     public class RuleTests
     {
-        public RuleTests(Started started) { }
-
         static string Scan(string from, string to, Action<GetFiles> set, bool checkedOnly = true)
         {
             var g = new GetFiles { CopyFromAddress = from, CopyToAddress = to, CopyConditionReflectionOn = true };

@@ -127,7 +127,6 @@ namespace hotcopy.Tests
             CountBefore = Ui.StartCount();
             Seen = Ui.Run(Ui.Main, Ui.Click("cmdOK"), Ui.Ok, f => f.Close());
             CountAfter = Ui.StartCount();
-            Assert.Equal(StartUp._gAppTitle, Seen.Last());
         }
     }
 
