@@ -84,12 +84,11 @@ namespace hotcopy.Tests
         }
 
         /// Writes a file of the given size and last write time (default: a fixed day).
-        public static string Put(string dir, string name, int bytes, DateTime? time = null)
+        public static void Put(string dir, string name, int bytes, DateTime? time = null)
         {
             string path = Path.Combine(dir, name);
             File.WriteAllBytes(path, Enumerable.Repeat((byte)name[0], bytes).ToArray());
             File.SetLastWriteTime(path, time ?? Day);
-            return path;
         }
 
         public static readonly DateTime Day = new DateTime(2020, 1, 1, 12, 0, 0);
