@@ -48,8 +48,8 @@ namespace RalmeTix.hotcopy {
 					XmlNode node = xDoc.CreateNode(XmlNodeType.Element, "add", "");
 					// Both attributes are created empty and filled by position: item 0 is the key
 					// and item 1 is the value.
-					XmlAttribute attr1 = xDoc.CreateAttribute("key", "key", "");
-					XmlAttribute attr2 = xDoc.CreateAttribute("value", "value", "");
+					XmlAttribute attr1 = xDoc.CreateAttribute("key");
+					XmlAttribute attr2 = xDoc.CreateAttribute("value");
 					node.Attributes.Append(attr1);
 					node.Attributes.Append(attr2);
 					node.Attributes.Item(0).Value = key;
