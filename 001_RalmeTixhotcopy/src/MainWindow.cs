@@ -1323,8 +1323,8 @@ namespace RalmeTix.hotcopy
                 return;
             }
 
-            // アドレス同じかしらべ
-            if(this.cboFromAddress.Text.ToUpper() == this.cboToAddress.Text.ToUpper()) {
+            // アドレス同じかしらべ（末尾の区切り文字や書き方の違いは除いて比べる）
+            if(Path.GetFullPath(this.cboFromAddress.Text.Trim()).TrimEnd('\\', '/').ToUpper() == Path.GetFullPath(this.cboToAddress.Text.Trim()).TrimEnd('\\', '/').ToUpper()) {
                 MessageBox.Show("コピー元とコピー先アドレスは同じにできません。", StartUp._gAppTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                 this.cboFromAddress.Focus();
                 return;

@@ -72,6 +72,7 @@ namespace hotcopy.Tests
             Assert.Equal(new[] { "コピー元アドレスが正しくありません。" }, Ui.Refresh(w, missing, to, Ui.Ok));
             Assert.Equal(new[] { "コピー先アドレスが正しくありません。" }, Ui.Refresh(w, from, missing, Ui.Ok));
             Assert.Equal(new[] { "コピー元とコピー先アドレスは同じにできません。" }, Ui.Refresh(w, from, from, Ui.Ok));
+            Assert.Equal(new[] { "コピー元とコピー先アドレスは同じにできません。" }, Ui.Refresh(w, from, from + Path.DirectorySeparatorChar, Ui.Ok));
             Assert.Empty(list.Items);
             Assert.Empty(Ui.Get<ComboBox>(w, "cboFromAddress").Items);
             w.Close();
