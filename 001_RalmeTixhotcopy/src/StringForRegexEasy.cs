@@ -14,9 +14,10 @@ namespace RalmeTix.hotcopy {
 			// new dots as well.
 			result = result.Replace(".", "\\.");
 			result = result.Replace("?", ".");
-			result = result.Replace("^", "^^");
-			result = result.Replace("$", "$$");
-			// Anchors are added once for the whole string, before ";" is turned into "|".
+			result = result.Replace("^", "\\^");
+			result = result.Replace("$", "\\$");
+			// The whole string gets its anchors here; the patterns inside it get theirs when ";"
+			// is turned into "$|^" (a "^.*" or ".*$" matches as ".*" alone does).
 			if (result.StartsWith("*") == false) {
 				result = "^" + result;
 			}
@@ -24,7 +25,7 @@ namespace RalmeTix.hotcopy {
 				result = result + "$";
 			}
 			result = result.Replace("*", ".*");
-			result = result.Replace(";", "|");
+			result = result.Replace(";", "$|^");
 			return result;
 		}
 	}

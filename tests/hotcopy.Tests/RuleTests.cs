@@ -60,6 +60,9 @@ namespace hotcopy.Tests
                 g.NameSelectOn = true; g.NameSelectText = "*.txt;*.xml";
                 g.NameNoSelectOn = true; g.NameNoSelectText = "?.xml";
             }, false));
+            // A list given whole: each pattern is anchored at both ends, and "$" and "^" are plain characters.
+            var regex = new System.Text.RegularExpressions.Regex(new StringForRegexEasy().ChangeFileString("a.txt;b$^.*;c.xml"));
+            Assert.Equal(new[] { "a.txt", "b$^.dat", "c.xml" }, new[] { "a.txt", "a.txt.bak", "b$^.dat", "c.xml", "xc.xml" }.Where(n => regex.IsMatch(n)));
         }
 
         [Fact]
