@@ -223,7 +223,7 @@ namespace RalmeTix.hotcopy
 
 					if (ffinfo.Length > 0)
 					{
-						dblSize = Convert.ToInt64(ffinfo.Length / 1024d + 0.9);
+						dblSize = Convert.ToInt64(Math.Ceiling(ffinfo.Length / 1024d));
 						if (dblSize == 0)
 						{
 							dblSize = 1;

@@ -172,7 +172,7 @@ namespace hotcopy.Tests
             ListView list = Ui.Get<ListView>(w, "lsvCopyFromFiles");
             Ui.Raise(list, "OnColumnClick", new ColumnClickEventArgs(MainWindow.LIST_COL_SIZE));
             Assert.Equal(new[] { "c.bin", "a.bin", "b.bin" }, Ui.Names(list));
-            Assert.Equal("1,173 KB", list.Items[2].SubItems[1].Text);
+            Assert.Equal("1,172 KB", list.Items[2].SubItems[1].Text);
             Ui.Raise(list, "OnColumnClick", new ColumnClickEventArgs(MainWindow.LIST_COL_FILENAME));
             Assert.Equal(new[] { "a.bin", "b.bin", "c.bin" }, Ui.Names(list));
             w.Close();
