@@ -189,9 +189,9 @@ namespace hotcopy.Tests
             Assert.Same(Ui.Get<ContextMenu>(w, "ctmSetting"), bar.ContextMenu);
             MenuItem settings = bar.ContextMenu.MenuItems[0];
 
-            Ui.Run(settings.PerformClick, f => { Ui.Get<CheckBox>(f, "chkOption01").Checked = true; Ui.Click("cmdCancel")(f); });
+            Ui.Run(settings.PerformClick, f => { Ui.Get<CheckBox>(f, "chkCopyBeforeCopyToFolderFileDeleteOn").Checked = true; Ui.Click("cmdCancel")(f); });
             Assert.False(OptionValue._gCopyBeforeCopyToFolderFileDeleteOn);
-            Ui.Run(settings.PerformClick, f => { Ui.Get<CheckBox>(f, "chkOption06").Checked = true; Ui.Click("cmdOK")(f); });
+            Ui.Run(settings.PerformClick, f => { Ui.Get<CheckBox>(f, "chkTopMostOn").Checked = true; Ui.Click("cmdOK")(f); });
             Assert.True(OptionValue._gTopMostOn);
             Assert.True(w.TopMost);
 

@@ -11,14 +11,14 @@ using System.Windows.Forms;
 
 namespace RalmeTix.hotcopy {
 	public class OptionWindow : System.Windows.Forms.Form {
-		private System.Windows.Forms.CheckBox chkOption01;
-		private System.Windows.Forms.CheckBox chkOption02;
-		private System.Windows.Forms.CheckBox chkOption03;
-		private System.Windows.Forms.CheckBox chkOption04;
-		private System.Windows.Forms.CheckBox chkOption05;
-		private System.Windows.Forms.CheckBox chkOption06;
-		private System.Windows.Forms.CheckBox chkOption07;
-		private System.Windows.Forms.CheckBox chkOption08;
+		private System.Windows.Forms.CheckBox chkCopyBeforeCopyToFolderFileDeleteOn;
+		private System.Windows.Forms.CheckBox chkCopyClickQuestionMessageUnshowOn;
+		private System.Windows.Forms.CheckBox chkCopyAfterEndMessageUnshowOn;
+		private System.Windows.Forms.CheckBox chkCopyBeforeFileSelectionKeepOn;
+		private System.Windows.Forms.CheckBox chkCopyClickWindowMinimizedOn;
+		private System.Windows.Forms.CheckBox chkTopMostOn;
+		private System.Windows.Forms.CheckBox chkApplicationEndSearchConditionUnsaveOn;
+		private System.Windows.Forms.CheckBox chkApplicationEndCopyObjectUnsaveOn;
 		private System.Windows.Forms.Button cmdOK;
 		private System.Windows.Forms.Button cmdCancel;
 		private System.Windows.Forms.Label label1;
@@ -44,14 +44,14 @@ namespace RalmeTix.hotcopy {
 		}
 
 		private void InitializeComponent() {
-			this.chkOption01 = new System.Windows.Forms.CheckBox();
-			this.chkOption02 = new System.Windows.Forms.CheckBox();
-			this.chkOption03 = new System.Windows.Forms.CheckBox();
-			this.chkOption04 = new System.Windows.Forms.CheckBox();
-			this.chkOption05 = new System.Windows.Forms.CheckBox();
-			this.chkOption06 = new System.Windows.Forms.CheckBox();
-			this.chkOption07 = new System.Windows.Forms.CheckBox();
-			this.chkOption08 = new System.Windows.Forms.CheckBox();
+			this.chkCopyBeforeCopyToFolderFileDeleteOn = new System.Windows.Forms.CheckBox();
+			this.chkCopyClickQuestionMessageUnshowOn = new System.Windows.Forms.CheckBox();
+			this.chkCopyAfterEndMessageUnshowOn = new System.Windows.Forms.CheckBox();
+			this.chkCopyBeforeFileSelectionKeepOn = new System.Windows.Forms.CheckBox();
+			this.chkCopyClickWindowMinimizedOn = new System.Windows.Forms.CheckBox();
+			this.chkTopMostOn = new System.Windows.Forms.CheckBox();
+			this.chkApplicationEndSearchConditionUnsaveOn = new System.Windows.Forms.CheckBox();
+			this.chkApplicationEndCopyObjectUnsaveOn = new System.Windows.Forms.CheckBox();
 			this.cmdOK = new System.Windows.Forms.Button();
 			this.cmdCancel = new System.Windows.Forms.Button();
 			this.label1 = new System.Windows.Forms.Label();
@@ -59,85 +59,85 @@ namespace RalmeTix.hotcopy {
 			((System.ComponentModel.ISupportInitialize)(this.nudHistoryCount)).BeginInit();
 			this.SuspendLayout();
 			// 
-			// chkOption01
+			// chkCopyBeforeCopyToFolderFileDeleteOn
 			// 
-			this.chkOption01.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.chkOption01.ForeColor = System.Drawing.Color.White;
-			this.chkOption01.Location = new System.Drawing.Point(16, 12);
-			this.chkOption01.Name = "chkOption01";
-			this.chkOption01.Size = new System.Drawing.Size(400, 24);
-			this.chkOption01.TabIndex = 0;
-			this.chkOption01.Text = "コピーまたは移動前にコピー先フォルダのファイルをすべて削除する";
+			this.chkCopyBeforeCopyToFolderFileDeleteOn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.chkCopyBeforeCopyToFolderFileDeleteOn.ForeColor = System.Drawing.Color.White;
+			this.chkCopyBeforeCopyToFolderFileDeleteOn.Location = new System.Drawing.Point(16, 12);
+			this.chkCopyBeforeCopyToFolderFileDeleteOn.Name = "chkCopyBeforeCopyToFolderFileDeleteOn";
+			this.chkCopyBeforeCopyToFolderFileDeleteOn.Size = new System.Drawing.Size(400, 24);
+			this.chkCopyBeforeCopyToFolderFileDeleteOn.TabIndex = 0;
+			this.chkCopyBeforeCopyToFolderFileDeleteOn.Text = "コピーまたは移動前にコピー先フォルダのファイルをすべて削除する";
 			// 
-			// chkOption02
+			// chkCopyClickQuestionMessageUnshowOn
 			// 
-			this.chkOption02.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.chkOption02.ForeColor = System.Drawing.Color.White;
-			this.chkOption02.Location = new System.Drawing.Point(16, 40);
-			this.chkOption02.Name = "chkOption02";
-			this.chkOption02.Size = new System.Drawing.Size(400, 24);
-			this.chkOption02.TabIndex = 1;
-			this.chkOption02.Text = "コピーまたは移動ボタンをクリックしたときに確認メッセージを表示しない";
+			this.chkCopyClickQuestionMessageUnshowOn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.chkCopyClickQuestionMessageUnshowOn.ForeColor = System.Drawing.Color.White;
+			this.chkCopyClickQuestionMessageUnshowOn.Location = new System.Drawing.Point(16, 40);
+			this.chkCopyClickQuestionMessageUnshowOn.Name = "chkCopyClickQuestionMessageUnshowOn";
+			this.chkCopyClickQuestionMessageUnshowOn.Size = new System.Drawing.Size(400, 24);
+			this.chkCopyClickQuestionMessageUnshowOn.TabIndex = 1;
+			this.chkCopyClickQuestionMessageUnshowOn.Text = "コピーまたは移動ボタンをクリックしたときに確認メッセージを表示しない";
 			// 
-			// chkOption03
+			// chkCopyAfterEndMessageUnshowOn
 			// 
-			this.chkOption03.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.chkOption03.ForeColor = System.Drawing.Color.White;
-			this.chkOption03.Location = new System.Drawing.Point(16, 68);
-			this.chkOption03.Name = "chkOption03";
-			this.chkOption03.Size = new System.Drawing.Size(400, 24);
-			this.chkOption03.TabIndex = 2;
-			this.chkOption03.Text = "コピーまたは移動後に終了メッセージを表示しない";
+			this.chkCopyAfterEndMessageUnshowOn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.chkCopyAfterEndMessageUnshowOn.ForeColor = System.Drawing.Color.White;
+			this.chkCopyAfterEndMessageUnshowOn.Location = new System.Drawing.Point(16, 68);
+			this.chkCopyAfterEndMessageUnshowOn.Name = "chkCopyAfterEndMessageUnshowOn";
+			this.chkCopyAfterEndMessageUnshowOn.Size = new System.Drawing.Size(400, 24);
+			this.chkCopyAfterEndMessageUnshowOn.TabIndex = 2;
+			this.chkCopyAfterEndMessageUnshowOn.Text = "コピーまたは移動後に終了メッセージを表示しない";
 			// 
-			// chkOption04
+			// chkCopyBeforeFileSelectionKeepOn
 			// 
-			this.chkOption04.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.chkOption04.ForeColor = System.Drawing.Color.White;
-			this.chkOption04.Location = new System.Drawing.Point(16, 96);
-			this.chkOption04.Name = "chkOption04";
-			this.chkOption04.Size = new System.Drawing.Size(400, 24);
-			this.chkOption04.TabIndex = 3;
-			this.chkOption04.Text = "コピーまたは移動時にファイルの選択を解除しない";
+			this.chkCopyBeforeFileSelectionKeepOn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.chkCopyBeforeFileSelectionKeepOn.ForeColor = System.Drawing.Color.White;
+			this.chkCopyBeforeFileSelectionKeepOn.Location = new System.Drawing.Point(16, 96);
+			this.chkCopyBeforeFileSelectionKeepOn.Name = "chkCopyBeforeFileSelectionKeepOn";
+			this.chkCopyBeforeFileSelectionKeepOn.Size = new System.Drawing.Size(400, 24);
+			this.chkCopyBeforeFileSelectionKeepOn.TabIndex = 3;
+			this.chkCopyBeforeFileSelectionKeepOn.Text = "コピーまたは移動時にファイルの選択を解除しない";
 			// 
-			// chkOption05
+			// chkCopyClickWindowMinimizedOn
 			// 
-			this.chkOption05.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.chkOption05.ForeColor = System.Drawing.Color.White;
-			this.chkOption05.Location = new System.Drawing.Point(16, 124);
-			this.chkOption05.Name = "chkOption05";
-			this.chkOption05.Size = new System.Drawing.Size(400, 24);
-			this.chkOption05.TabIndex = 4;
-			this.chkOption05.Text = "コピーまたは移動時にウィンドウを最小化する";
+			this.chkCopyClickWindowMinimizedOn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.chkCopyClickWindowMinimizedOn.ForeColor = System.Drawing.Color.White;
+			this.chkCopyClickWindowMinimizedOn.Location = new System.Drawing.Point(16, 124);
+			this.chkCopyClickWindowMinimizedOn.Name = "chkCopyClickWindowMinimizedOn";
+			this.chkCopyClickWindowMinimizedOn.Size = new System.Drawing.Size(400, 24);
+			this.chkCopyClickWindowMinimizedOn.TabIndex = 4;
+			this.chkCopyClickWindowMinimizedOn.Text = "コピーまたは移動時にウィンドウを最小化する";
 			// 
-			// chkOption06
+			// chkTopMostOn
 			// 
-			this.chkOption06.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.chkOption06.ForeColor = System.Drawing.Color.White;
-			this.chkOption06.Location = new System.Drawing.Point(16, 152);
-			this.chkOption06.Name = "chkOption06";
-			this.chkOption06.Size = new System.Drawing.Size(400, 24);
-			this.chkOption06.TabIndex = 5;
-			this.chkOption06.Text = "常に手前に表示する";
+			this.chkTopMostOn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.chkTopMostOn.ForeColor = System.Drawing.Color.White;
+			this.chkTopMostOn.Location = new System.Drawing.Point(16, 152);
+			this.chkTopMostOn.Name = "chkTopMostOn";
+			this.chkTopMostOn.Size = new System.Drawing.Size(400, 24);
+			this.chkTopMostOn.TabIndex = 5;
+			this.chkTopMostOn.Text = "常に手前に表示する";
 			// 
-			// chkOption07
+			// chkApplicationEndSearchConditionUnsaveOn
 			// 
-			this.chkOption07.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.chkOption07.ForeColor = System.Drawing.Color.White;
-			this.chkOption07.Location = new System.Drawing.Point(16, 180);
-			this.chkOption07.Name = "chkOption07";
-			this.chkOption07.Size = new System.Drawing.Size(400, 24);
-			this.chkOption07.TabIndex = 6;
-			this.chkOption07.Text = "終了時に検索条件を保管しない";
+			this.chkApplicationEndSearchConditionUnsaveOn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.chkApplicationEndSearchConditionUnsaveOn.ForeColor = System.Drawing.Color.White;
+			this.chkApplicationEndSearchConditionUnsaveOn.Location = new System.Drawing.Point(16, 180);
+			this.chkApplicationEndSearchConditionUnsaveOn.Name = "chkApplicationEndSearchConditionUnsaveOn";
+			this.chkApplicationEndSearchConditionUnsaveOn.Size = new System.Drawing.Size(400, 24);
+			this.chkApplicationEndSearchConditionUnsaveOn.TabIndex = 6;
+			this.chkApplicationEndSearchConditionUnsaveOn.Text = "終了時に検索条件を保管しない";
 			// 
-			// chkOption08
+			// chkApplicationEndCopyObjectUnsaveOn
 			// 
-			this.chkOption08.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.chkOption08.ForeColor = System.Drawing.Color.White;
-			this.chkOption08.Location = new System.Drawing.Point(16, 208);
-			this.chkOption08.Name = "chkOption08";
-			this.chkOption08.Size = new System.Drawing.Size(400, 24);
-			this.chkOption08.TabIndex = 7;
-			this.chkOption08.Text = "終了時にコピー対象を保管しない";
+			this.chkApplicationEndCopyObjectUnsaveOn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.chkApplicationEndCopyObjectUnsaveOn.ForeColor = System.Drawing.Color.White;
+			this.chkApplicationEndCopyObjectUnsaveOn.Location = new System.Drawing.Point(16, 208);
+			this.chkApplicationEndCopyObjectUnsaveOn.Name = "chkApplicationEndCopyObjectUnsaveOn";
+			this.chkApplicationEndCopyObjectUnsaveOn.Size = new System.Drawing.Size(400, 24);
+			this.chkApplicationEndCopyObjectUnsaveOn.TabIndex = 7;
+			this.chkApplicationEndCopyObjectUnsaveOn.Text = "終了時にコピー対象を保管しない";
 			// 
 			// cmdOK
 			// 
@@ -189,14 +189,14 @@ namespace RalmeTix.hotcopy {
 			this.Controls.Add(this.label1);
 			this.Controls.Add(this.cmdCancel);
 			this.Controls.Add(this.cmdOK);
-			this.Controls.Add(this.chkOption08);
-			this.Controls.Add(this.chkOption07);
-			this.Controls.Add(this.chkOption06);
-			this.Controls.Add(this.chkOption05);
-			this.Controls.Add(this.chkOption04);
-			this.Controls.Add(this.chkOption03);
-			this.Controls.Add(this.chkOption02);
-			this.Controls.Add(this.chkOption01);
+			this.Controls.Add(this.chkApplicationEndCopyObjectUnsaveOn);
+			this.Controls.Add(this.chkApplicationEndSearchConditionUnsaveOn);
+			this.Controls.Add(this.chkTopMostOn);
+			this.Controls.Add(this.chkCopyClickWindowMinimizedOn);
+			this.Controls.Add(this.chkCopyBeforeFileSelectionKeepOn);
+			this.Controls.Add(this.chkCopyAfterEndMessageUnshowOn);
+			this.Controls.Add(this.chkCopyClickQuestionMessageUnshowOn);
+			this.Controls.Add(this.chkCopyBeforeCopyToFolderFileDeleteOn);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -224,17 +224,14 @@ namespace RalmeTix.hotcopy {
 		}
 
 		private void OptionWindow_Load(object sender, System.EventArgs e) {
-			// The checkbox numbers follow the on-screen order, not the field order in OptionValue.
-			// For example, chkOption02 is the no-confirmation flag and chkOption04 is the
-			// keep-selection flag. cmdOK_Click must use the same pairing.
-			this.chkOption01.Checked = OptionValue._gCopyBeforeCopyToFolderFileDeleteOn;
-			this.chkOption02.Checked = OptionValue._gCopyClickQuestionMessageUnshowOn;
-			this.chkOption03.Checked = OptionValue._gCopyAfterEndMessageUnshowOn;
-			this.chkOption04.Checked = OptionValue._gCopyBeforeFileSelectionKeepOn;
-			this.chkOption05.Checked = OptionValue._gCopyClickWindowMinimizedOn;
-			this.chkOption06.Checked = OptionValue._gTopMostOn;
-			this.chkOption07.Checked = OptionValue._gApplicationEndSearchConditionUnsaveOn;
-			this.chkOption08.Checked = OptionValue._gApplicationEndCopyObjectUnsaveOn;
+			this.chkCopyBeforeCopyToFolderFileDeleteOn.Checked = OptionValue._gCopyBeforeCopyToFolderFileDeleteOn;
+			this.chkCopyClickQuestionMessageUnshowOn.Checked = OptionValue._gCopyClickQuestionMessageUnshowOn;
+			this.chkCopyAfterEndMessageUnshowOn.Checked = OptionValue._gCopyAfterEndMessageUnshowOn;
+			this.chkCopyBeforeFileSelectionKeepOn.Checked = OptionValue._gCopyBeforeFileSelectionKeepOn;
+			this.chkCopyClickWindowMinimizedOn.Checked = OptionValue._gCopyClickWindowMinimizedOn;
+			this.chkTopMostOn.Checked = OptionValue._gTopMostOn;
+			this.chkApplicationEndSearchConditionUnsaveOn.Checked = OptionValue._gApplicationEndSearchConditionUnsaveOn;
+			this.chkApplicationEndCopyObjectUnsaveOn.Checked = OptionValue._gApplicationEndCopyObjectUnsaveOn;
 			this.nudHistoryCount.Value = OptionValue._gHistoryCount;
 		}
 
@@ -245,14 +242,14 @@ namespace RalmeTix.hotcopy {
 
 			// Every flag is written, including unchanged ones, so the dialog's state replaces the
 			// shared values as a whole.
-			OptionValue._gCopyBeforeCopyToFolderFileDeleteOn  =this.chkOption01.Checked;
-			OptionValue._gCopyClickQuestionMessageUnshowOn    =this.chkOption02.Checked;
-			OptionValue._gCopyAfterEndMessageUnshowOn         =this.chkOption03.Checked;
-			OptionValue._gCopyBeforeFileSelectionKeepOn       =this.chkOption04.Checked;
-			OptionValue._gCopyClickWindowMinimizedOn          =this.chkOption05.Checked;
-			OptionValue._gTopMostOn                           =this.chkOption06.Checked;
-			OptionValue._gApplicationEndSearchConditionUnsaveOn=this.chkOption07.Checked;
-			OptionValue._gApplicationEndCopyObjectUnsaveOn    =this.chkOption08.Checked;
+			OptionValue._gCopyBeforeCopyToFolderFileDeleteOn  =this.chkCopyBeforeCopyToFolderFileDeleteOn.Checked;
+			OptionValue._gCopyClickQuestionMessageUnshowOn    =this.chkCopyClickQuestionMessageUnshowOn.Checked;
+			OptionValue._gCopyAfterEndMessageUnshowOn         =this.chkCopyAfterEndMessageUnshowOn.Checked;
+			OptionValue._gCopyBeforeFileSelectionKeepOn       =this.chkCopyBeforeFileSelectionKeepOn.Checked;
+			OptionValue._gCopyClickWindowMinimizedOn          =this.chkCopyClickWindowMinimizedOn.Checked;
+			OptionValue._gTopMostOn                           =this.chkTopMostOn.Checked;
+			OptionValue._gApplicationEndSearchConditionUnsaveOn=this.chkApplicationEndSearchConditionUnsaveOn.Checked;
+			OptionValue._gApplicationEndCopyObjectUnsaveOn    =this.chkApplicationEndCopyObjectUnsaveOn.Checked;
 			// NumericUpDown.Value is a decimal, so it is cast to fit the int field.
 			OptionValue._gHistoryCount = (int)nudHistoryCount.Value;
 			this.Close();	// 閉じる
