@@ -110,7 +110,6 @@ namespace RalmeTix.hotcopy
 		public DataTable Execute(ListView list)
 		{
 			// 名前での選択
-			bool nameSelectOn = true;
 			string[] nameSelectStr = null;
 			if (this._mNameSelectOn)
 			{
@@ -199,7 +198,7 @@ namespace RalmeTix.hotcopy
 				}
 
 				// 選択が On なら チェックする
-				if ((nameSelectStr != null) & nowAnalysis == nameSelectOn)
+				if ((nameSelectStr != null) & nowAnalysis == true)
 				{
 					nowAnalysis = false;
 					for (int anLoop = 0; anLoop < nameSelectStr.Length - 1; anLoop++)
@@ -216,17 +215,17 @@ namespace RalmeTix.hotcopy
 				if (nowAnalysis == true)
 				{
 					// サイズ
-					long dblSize = 0;
+					long lngSize = 0;
 					// バージョン
 					string strVersion = "";
-					string strAttr="";;
+					string strAttr="";
 
 					if (ffinfo.Length > 0)
 					{
-						dblSize = Convert.ToInt64(Math.Ceiling(ffinfo.Length / 1024d));
-						if (dblSize == 0)
+						lngSize = Convert.ToInt64(Math.Ceiling(ffinfo.Length / 1024d));
+						if (lngSize == 0)
 						{
-							dblSize = 1;
+							lngSize = 1;
 						}
 					}
 					// 属性
@@ -251,7 +250,7 @@ namespace RalmeTix.hotcopy
 					string[] liststr = new string[]
 					{
 						ffinfo.Name,
-						dblSize.ToString("#,##0") + " KB",
+						lngSize.ToString("#,##0") + " KB",
 						ffinfo.Extension,
 						ffinfo.LastWriteTime.ToString(),
 						strAttr,
@@ -312,7 +311,7 @@ namespace RalmeTix.hotcopy
 					if (filterSizeIndex >= 0)
 					{
 						long wkLong = Convert.ToInt64(fromRow["サイズ"]);
-						int compare = ((decimal)wkLong).CompareTo((decimal)ffinfo.Length);
+						int compare = wkLong.CompareTo(ffinfo.Length);
 						bool check = false;
 
 						switch (filterSizeIndex)
