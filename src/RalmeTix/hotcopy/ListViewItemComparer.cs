@@ -16,7 +16,7 @@ namespace RalmeTix.hotcopy {
 			col = column;
 		}
 		public int Compare(object x, object y) {
-			// 2-1　ＫＢ表記列の場合、" KB" を削除して Decimal 型にして比較
+			// ＫＢ表記列の場合、" KB" を削除して Decimal 型にして比較
 			if (col == 1) {
 				// Text that is not a number makes Convert.ToDecimal throw, so column 1 must hold
 				// numbers; "12.5 KB" compares as 12.5.
@@ -24,7 +24,7 @@ namespace RalmeTix.hotcopy {
 				decimal dcm2 = Convert.ToDecimal(((ListViewItem)y).SubItems[col].Text.Replace(" KB", ""));
 				return Decimal.Compare(dcm, dcm2);
 			}
-			// 2-2　一般的な列の場合、文字列比較
+			// 一般的な列の場合、文字列比較
 			else {
 				string itemX;
 				string itemY;

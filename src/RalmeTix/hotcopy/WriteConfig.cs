@@ -29,8 +29,8 @@ namespace RalmeTix.hotcopy {
 				xDoc.Load(Finfo.FullName);
 
 				//configuration-appSettings-add Nodeのループ
-				XmlNode xNoteList = xDoc["configuration"]["appSettings"];
-				foreach (XmlNode Node in xNoteList) {
+				XmlNode xNodeList = xDoc["configuration"]["appSettings"];
+				foreach (XmlNode Node in xNodeList) {
 					if ("add" == Node.Name) {
 						if (key == Node.Attributes.GetNamedItem("key").Value) {
 							Node.Attributes.GetNamedItem("value").Value = val;
