@@ -17,7 +17,7 @@ namespace RalmeTix.hotcopy {
 		}
 		public int Compare(object x, object y) {
 			// ＫＢ表記列の場合、" KB" を削除して Decimal 型にして比較
-			if (col == 1) {
+			if (col == MainWindow.LIST_COL_SIZE) {
 				// Text that is not a number makes Convert.ToDecimal throw, so column 1 must hold
 				// numbers; "12.5 KB" compares as 12.5.
 				decimal dcm  = Convert.ToDecimal(((ListViewItem)x).SubItems[col].Text.Replace(" KB", ""));

@@ -1004,39 +1004,39 @@ namespace RalmeTix.hotcopy
             }
 
             try{
-                this.lsvCopyFromFiles.Columns[0].Width = (Int32)objAppSR.GetValue("LISTCOLUMNWIDTH1", typeof(System.Int32));
+                this.lsvCopyFromFiles.Columns[LIST_COL_FILENAME].Width = (Int32)objAppSR.GetValue("LISTCOLUMNWIDTH1", typeof(System.Int32));
             }catch{
-                this.lsvCopyFromFiles.Columns[0].Width = LIST_COL_WIDTH_1;
+                this.lsvCopyFromFiles.Columns[LIST_COL_FILENAME].Width = LIST_COL_WIDTH_1;
             }
 
             try{
-                this.lsvCopyFromFiles.Columns[1].Width = (Int32)objAppSR.GetValue("LISTCOLUMNWIDTH2", typeof(System.Int32));
+                this.lsvCopyFromFiles.Columns[LIST_COL_SIZE].Width = (Int32)objAppSR.GetValue("LISTCOLUMNWIDTH2", typeof(System.Int32));
             }catch{
-                this.lsvCopyFromFiles.Columns[1].Width = LIST_COL_WIDTH_2;
+                this.lsvCopyFromFiles.Columns[LIST_COL_SIZE].Width = LIST_COL_WIDTH_2;
             }
 
             try{
-                this.lsvCopyFromFiles.Columns[2].Width = (Int32)objAppSR.GetValue("LISTCOLUMNWIDTH3", typeof(System.Int32));
+                this.lsvCopyFromFiles.Columns[LIST_COL_KIND].Width = (Int32)objAppSR.GetValue("LISTCOLUMNWIDTH3", typeof(System.Int32));
             }catch{
-                this.lsvCopyFromFiles.Columns[2].Width = LIST_COL_WIDTH_3;
+                this.lsvCopyFromFiles.Columns[LIST_COL_KIND].Width = LIST_COL_WIDTH_3;
             }
 
             try{
-                this.lsvCopyFromFiles.Columns[3].Width = (Int32)objAppSR.GetValue("LISTCOLUMNWIDTH4", typeof(System.Int32));
+                this.lsvCopyFromFiles.Columns[LIST_COL_UPDATE_DATE].Width = (Int32)objAppSR.GetValue("LISTCOLUMNWIDTH4", typeof(System.Int32));
             }catch{
-                this.lsvCopyFromFiles.Columns[3].Width = LIST_COL_WIDTH_4; 
+                this.lsvCopyFromFiles.Columns[LIST_COL_UPDATE_DATE].Width = LIST_COL_WIDTH_4; 
             }
 
             try{
-                this.lsvCopyFromFiles.Columns[4].Width = (Int32)objAppSR.GetValue("LISTCOLUMNWIDTH5", typeof(System.Int32));
+                this.lsvCopyFromFiles.Columns[LIST_COL_ATTRIBUTE].Width = (Int32)objAppSR.GetValue("LISTCOLUMNWIDTH5", typeof(System.Int32));
             }catch{
-                this.lsvCopyFromFiles.Columns[4].Width = LIST_COL_WIDTH_5;
+                this.lsvCopyFromFiles.Columns[LIST_COL_ATTRIBUTE].Width = LIST_COL_WIDTH_5;
             }
 
             try{
-                this.lsvCopyFromFiles.Columns[5].Width = (Int32)objAppSR.GetValue("LISTCOLUMNWIDTH6", typeof(System.Int32));
+                this.lsvCopyFromFiles.Columns[LIST_COL_VERSION].Width = (Int32)objAppSR.GetValue("LISTCOLUMNWIDTH6", typeof(System.Int32));
             }catch{
-                this.lsvCopyFromFiles.Columns[5].Width = LIST_COL_WIDTH_6;
+                this.lsvCopyFromFiles.Columns[LIST_COL_VERSION].Width = LIST_COL_WIDTH_6;
             }
 
             try{
@@ -1090,12 +1090,12 @@ namespace RalmeTix.hotcopy
             }
 
             if(this.WindowState != System.Windows.Forms.FormWindowState.Minimized){
-                objInnerWC.Write("LISTCOLUMNWIDTH1", this.lsvCopyFromFiles.Columns[0].Width.ToString());
-                objInnerWC.Write("LISTCOLUMNWIDTH2", this.lsvCopyFromFiles.Columns[1].Width.ToString());
-                objInnerWC.Write("LISTCOLUMNWIDTH3", this.lsvCopyFromFiles.Columns[2].Width.ToString());
-                objInnerWC.Write("LISTCOLUMNWIDTH4", this.lsvCopyFromFiles.Columns[3].Width.ToString());
-                objInnerWC.Write("LISTCOLUMNWIDTH5", this.lsvCopyFromFiles.Columns[4].Width.ToString());
-                objInnerWC.Write("LISTCOLUMNWIDTH6", this.lsvCopyFromFiles.Columns[5].Width.ToString());
+                objInnerWC.Write("LISTCOLUMNWIDTH1", this.lsvCopyFromFiles.Columns[LIST_COL_FILENAME].Width.ToString());
+                objInnerWC.Write("LISTCOLUMNWIDTH2", this.lsvCopyFromFiles.Columns[LIST_COL_SIZE].Width.ToString());
+                objInnerWC.Write("LISTCOLUMNWIDTH3", this.lsvCopyFromFiles.Columns[LIST_COL_KIND].Width.ToString());
+                objInnerWC.Write("LISTCOLUMNWIDTH4", this.lsvCopyFromFiles.Columns[LIST_COL_UPDATE_DATE].Width.ToString());
+                objInnerWC.Write("LISTCOLUMNWIDTH5", this.lsvCopyFromFiles.Columns[LIST_COL_ATTRIBUTE].Width.ToString());
+                objInnerWC.Write("LISTCOLUMNWIDTH6", this.lsvCopyFromFiles.Columns[LIST_COL_VERSION].Width.ToString());
             }
 
             for(int i=0; i<OptionValue._gHistoryCount; i++){
@@ -1435,8 +1435,8 @@ namespace RalmeTix.hotcopy
                 foreach(int idx in this.lsvCopyFromFiles.CheckedIndices){
 					
 					// コピー
-					string strOriginalFile = System.IO.Path.Combine(this._mCopyFromAddress, this.lsvCopyFromFiles.Items[idx].SubItems[0].Text);
-					string strCopyFile = System.IO.Path.Combine(this._mCopyToAddress, this.lsvCopyFromFiles.Items[idx].SubItems[0].Text);
+					string strOriginalFile = System.IO.Path.Combine(this._mCopyFromAddress, this.lsvCopyFromFiles.Items[idx].SubItems[LIST_COL_FILENAME].Text);
+					string strCopyFile = System.IO.Path.Combine(this._mCopyToAddress, this.lsvCopyFromFiles.Items[idx].SubItems[LIST_COL_FILENAME].Text);
 					File.Copy(strOriginalFile, strCopyFile, true);
 
 					// ファイルコピー完了ごとにチェックを外します
@@ -1502,8 +1502,8 @@ namespace RalmeTix.hotcopy
                 foreach(int idx in this.lsvCopyFromFiles.CheckedIndices){
 					
 					// 移動
-					string strOriginalFile = System.IO.Path.Combine(this._mCopyFromAddress, this.lsvCopyFromFiles.Items[idx].SubItems[0].Text);
-					string strCopyFile = System.IO.Path.Combine(this._mCopyToAddress, this.lsvCopyFromFiles.Items[idx].SubItems[0].Text);
+					string strOriginalFile = System.IO.Path.Combine(this._mCopyFromAddress, this.lsvCopyFromFiles.Items[idx].SubItems[LIST_COL_FILENAME].Text);
+					string strCopyFile = System.IO.Path.Combine(this._mCopyToAddress, this.lsvCopyFromFiles.Items[idx].SubItems[LIST_COL_FILENAME].Text);
 					if(File.Exists(strCopyFile)){File.Delete(strCopyFile);}	// 移動先に同じファイルがあったら上書き
 					File.Move(strOriginalFile, strCopyFile);
 
